@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Counts coins up with B and down with C, shown on the Text component on this object.
+/// </summary>
+public class TextScript : MonoBehaviour
+{
+    private int count;
+    
+    private Text startText;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        startText = GetComponent<Text>();
+        startText.text = "START";
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // count is printed before it is incremented, so the first B press shows "Coin 0" and the
+        // count can reach 11.
+        if (Input.GetKeyDown(KeyCode.B) && count <= 10)
+        {
+            startText.text = "Coin " + count++;
+        }
+        else if (Input.GetKeyDown(KeyCode.C) && count > 0)
+        {
+            // This is a pre-decrement, so the label matches count, which never goes below 0.
+            startText.text = "Coin " + --count;
+        }
+    }
+}
