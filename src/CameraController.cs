@@ -19,9 +19,11 @@ public class CameraController : MonoBehaviour
 
         transform.Rotate(Vector3.up, mouseX);
 
-        // eulerAngles.x reads from 0 to 360, so looking up gives values like 350. Clamping that to
-        // 80 snaps the pitch down.
-        float newRotationX = transform.eulerAngles.x - mouseY;
+        // eulerAngles.x reads from 0 to 360, so looking up gives values like 350: read it as -10
+        // before the clamp.
+        float rotationX = transform.eulerAngles.x;
+        if (rotationX > 180) rotationX -= 360;
+        float newRotationX = rotationX - mouseY;
         newRotationX = Mathf.Clamp(newRotationX, rotationNegative, rotationPositive);
 
         transform.rotation = Quaternion.Euler(newRotationX, transform.eulerAngles.y, 0f);

@@ -35,9 +35,8 @@ public class Enemy : MonoBehaviour
         // so turning is smooth.
         transform.rotation = Quaternion.Slerp((transform.rotation), relativeRotation, speedEnemy * Time.deltaTime);
 
-        // The world direction is applied as a local translation, so the path bends with the
-        // current rotation.
-        transform.Translate(direction * speedEnemy * Time.deltaTime);
+        // The world direction is applied in world space, so the path leads straight to the player.
+        transform.Translate(direction * speedEnemy * Time.deltaTime, Space.World);
     }
     
     //collisione tra il nemico e il player

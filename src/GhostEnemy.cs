@@ -35,9 +35,9 @@ public class GhostEnemy : MonoBehaviour
         // about 0.083 per frame.
         transform.rotation = Quaternion.Slerp((transform.rotation), relativeRotation, ghostSpeed * Time.deltaTime);
 
-        // The direction is world based but is applied in local space, so the actual path turns
-        // along with the ghost.
-        transform.Translate(direction * ghostSpeed * Time.deltaTime);
+        // The direction is world based and is applied in world space, so the ghost heads straight
+        // for the player.
+        transform.Translate(direction * ghostSpeed * Time.deltaTime, Space.World);
 
         float clampedX = Mathf.Clamp(transform.position.x, -boundary, boundary);
         float clampedZ = Mathf.Clamp(transform.position.z, -boundary, boundary);
@@ -73,10 +73,10 @@ public class GhostEnemy : MonoBehaviour
         // player.
         Vector3 position = new Vector3(Random.Range(-10, 10), 0, Random.Range(-10, 10));        
         var clone = Instantiate(ghostPreFab, position, transform.rotation);
-        // Only these fields are copied. restartScene is not copied, so on a clone it keeps
-        // whatever the prefab holds.
+        // These fields are copied, because a prefab holds no scene references.
         var myScriptComponent = clone.GetComponent<GhostEnemy>();
         myScriptComponent.player = player;
+        myScriptComponent.restartScene = restartScene;
         myScriptComponent.ghostPreFab = ghostPreFab;
         myScriptComponent.gameOver = gameOver;
         myScriptComponent.score = score;

@@ -20,11 +20,11 @@ public class TextScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // count is printed before it is incremented, so the first B press shows "Coin 0" and the
-        // count can reach 11.
-        if (Input.GetKeyDown(KeyCode.B) && count <= 10)
+        // count is incremented before it is printed, so the first B press shows "Coin 1" and the
+        // count stops at 10.
+        if (Input.GetKeyDown(KeyCode.B) && count < 10)
         {
-            startText.text = "Coin " + count++;
+            startText.text = "Coin " + ++count;
         }
         else if (Input.GetKeyDown(KeyCode.C) && count > 0)
         {
