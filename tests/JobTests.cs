@@ -35,13 +35,14 @@ public class JobTests
         Assert.Equal(0.2f, Find("Player").transform.position.x, 3);
         Assert.Contains("Score: Punteggio: 1", Run(Frames(14)));
         Assert.False(Find("Coin").activeSelf);
-        var clone = Find("Coin(Clone)");
-        Assert.InRange(clone.transform.position.x, -12, 12);
-        Assert.InRange(clone.transform.position.z, -12, 12);
+        var clone = Find("Coin(Clone)").transform.position;
+        Assert.InRange(clone.x, -12, 12);
+        Assert.InRange(clone.z, -12, 12);
+        Program.Play("coins");
         Get<PlayerController>().coinsCollected = 9;
-        Find("Player").transform.position = clone.transform.position;
-        Assert.Contains("GameOver: You Win", Run("Horizontal=0"));
+        Assert.Contains("GameOver: You Win", Run("Space,Horizontal=1") + Run(Frames(14)));
         Assert.Equal(0, Time.timeScale);
+        Assert.Null(Find("Coin(Clone)"));
     }
 
     [Fact]
@@ -73,7 +74,8 @@ public class JobTests
         Program.Play("stars");
         var first = Object.FindObjectOfType<PlayerControllerSfera>();
         first.stelleRaccolte = 1;
-        Run(Frames(75));
+        for (int i = 0; i < 100 && first.stelleRaccolte == 1; i++)
+            Run("");
         Assert.Equal(0, first.stelleRaccolte);
         Assert.NotNull(Find("Ghost(Clone)"));
         for (int i = 0; i < 500 && Object.FindObjectOfType<PlayerControllerSfera>() == first; i++)
@@ -134,12 +136,12 @@ public class JobTests
         Assert.Equal(1, player.stelleRaccolte);
         Assert.Equal(4, Find("Star").transform.eulerAngles.y, 1);
         Assert.Contains("Stars: Stelle Raccolte: 2", Run(Frames(29, "Horizontal=1")));
-        var clone = Find("Star(Clone)");
-        Assert.InRange(clone.transform.position.x, -10, 10);
-        Assert.InRange(clone.transform.position.z, -10, 10);
-        player.stelleRaccolte = 9;
-        player.transform.position = clone.transform.position;
-        Assert.Contains("GameOver:  You Win ", Run("Horizontal=0"));
+        var clone = Find("Star(Clone)").transform.position;
+        Assert.InRange(clone.x, -10, 10);
+        Assert.InRange(clone.z, -10, 10);
+        Program.Play("stars");
+        Get<PlayerControllerSfera>().stelleRaccolte = 9;
+        Assert.Contains("GameOver:  You Win ", Run(Frames(15, "Horizontal=1")));
         Assert.Equal(0, Time.timeScale);
     }
 
