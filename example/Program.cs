@@ -102,9 +102,9 @@ public static class Program
 
     static GameObject Player(float z = 0) => Body(Make("Player", 0, 0.5f, z, "Player"), false);
 
-    static GameObject Camera(float y, float z)
+    static GameObject Camera()
     {
-        var camera = Make("Camera", 0, y, z);
+        var camera = Make("Camera", 0, 10, -10);
         camera.AddComponent<Camera>();
         return camera;
     }
@@ -122,7 +122,7 @@ public static class Program
     {
         var player = Player();
         var controller = player.AddComponent<PlayerController>();
-        Camera(10, -10).AddComponent<CameraFollowPlayer>().player = player;
+        Camera().AddComponent<CameraFollowPlayer>().player = player;
         Text score = Label("Score"), gameOver = Label("GameOver");
         Make("StartManager", 0, 0, 0).AddComponent<GameStartManager>().startText = StartText();
         var coinPrefab = Prefab("Coin");
@@ -141,7 +141,7 @@ public static class Program
     {
         var player = Player();
         var controller = player.AddComponent<MovimentoSfera>();
-        Camera(10, -10).AddComponent<FollowPlayer>().player = player;
+        Camera().AddComponent<FollowPlayer>().player = player;
         Text score = Label("Score"), gameOver = Label("GameOver");
         Make("StartManager", 0, 0, 0).AddComponent<StartTextManager>().startText = StartText();
         for (int i = 1; i <= 8; i++)
@@ -155,7 +155,7 @@ public static class Program
     {
         var player = Player();
         var controller = player.AddComponent<PlayerControllerSfera>();
-        Camera(10, -10).AddComponent<FollowPlayerCameraStelle>().player = player;
+        Camera().AddComponent<FollowPlayerCameraStelle>().player = player;
         Text stars = Label("Stars"), gameOver = Label("GameOver");
         Make("StartManager", 0, 0, 0).AddComponent<StartTextManager>().startText = StartText();
         var starPrefab = Prefab("Star");

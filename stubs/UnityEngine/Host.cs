@@ -23,7 +23,6 @@ namespace UnityEngine
             Time.timeScale = 1;
             Time.time = 0;
             Input.Clear();
-            Input.pressed = new KeyCode[0];
             pending = buildIndex;
             EndFrame();
         }

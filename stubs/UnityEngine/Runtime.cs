@@ -21,7 +21,11 @@ namespace UnityEngine
 
         // Host side: the axis holds this value until it is set again.
         public static void SetAxis(string axisName, float value) => axes[axisName] = value;
-        internal static void Clear() => axes.Clear();
+        internal static void Clear()
+        {
+            axes.Clear();
+            pressed = new KeyCode[0];
+        }
     }
 
     public static class Debug
