@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Pauses the game at load and resumes it with Space while it is paused.
+/// Pauses the game at load and resumes it with Space while the start text is shown.
 /// </summary>
 public class GameStartManager : MonoBehaviour
 {
@@ -18,9 +18,9 @@ public class GameStartManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Space also resumes after a win or loss pause, because every one of those pauses also
-        // uses a timeScale of 0.
-        if(Time.timeScale == 0 && Input.GetKeyDown(KeyCode.Space))
+        // A win or loss pause also uses a timeScale of 0, so only the start pause, with its text
+        // shown, is resumed.
+        if(startText.activeSelf && Time.timeScale == 0 && Input.GetKeyDown(KeyCode.Space))
         {
             StartGame();
         }

@@ -14,10 +14,11 @@ public class RestartScene : MonoBehaviour
     }
 
     /// <summary>
-    /// Reloads the current scene from its build index. Time.timeScale is not reset by this.
+    /// Reloads the current scene from its build index, with time running again after a win pause.
     /// </summary>
     public void RestartMyScene()
     {
+        Time.timeScale = 1;
         SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
     }
 }

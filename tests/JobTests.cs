@@ -83,8 +83,10 @@ public class JobTests
         Assert.Contains("GameOver: Game Over", output.ToString());
         var reloaded = Object.FindObjectOfType<PlayerControllerSfera>();
         Assert.NotSame(first, reloaded);
+        Time.timeScale = 0; // as the tenth star leaves it
         Run("A");
         Assert.NotSame(reloaded, Object.FindObjectOfType<PlayerControllerSfera>());
+        Assert.Equal(1, Time.timeScale);
     }
 
     [Fact]
@@ -158,7 +160,7 @@ public class JobTests
     }
 
     [Fact]
-    public void StartScreensShowTheTextUntilSpaceAndGameStartManagerResumesOnlyWhilePaused()
+    public void StartScreensShowTheTextUntilSpaceAndGameStartManagerResumesOnlyTheStartPause()
     {
         Program.Play("coins");
         var startText = Find("StartText");
@@ -168,6 +170,9 @@ public class JobTests
         Run("Space");
         Assert.False(startText.activeSelf);
         Assert.Equal(1, Time.timeScale);
+        Find("Player").transform.position = Find("CoinLess").transform.position;
+        Assert.Contains("GameOver: Game Over", Run("", "Space"));
+        Assert.Equal(0, Time.timeScale);
         startText.SetActive(true);
         Time.timeScale = 0.5f;
         Run("Space");
