@@ -8,12 +8,12 @@ using Object = UnityEngine.Object;
 // The stand-in's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job driven through the example's scene and frame loop, by input lines as a user types them.
-public class JobTests
+// What each scene does, driven through the example's frame loop by input lines as a user types them.
+public class SceneTests
 {
     readonly StringWriter output = new StringWriter();
 
-    public JobTests() => Console.SetOut(output);
+    public SceneTests() => Console.SetOut(output);
 
     // Runs one frame per line and returns what those frames printed.
     string Run(params string[] lines)
@@ -257,7 +257,7 @@ public class JobTests
         Assert.True(mesh.enabled);
     }
 
-    // The rules the jobs rest on.
+    // The rules the games rest on.
     [Fact]
     public void EnemyRespawnsAbove0AndEndsTheGameAt0()
     {
