@@ -81,6 +81,7 @@ namespace UnityEngine
         static float Degrees(float radians)
         {
             float d = radians / Rad % 360;
+            // Adding 0 turns -0 into 0, which would print as -0.00.
             return d < 0 ? (d + 360) % 360 : d + 0f;
         }
 
